@@ -43,6 +43,9 @@ public class Scene
     public readonly Text[] labels = new Text[4];
     public readonly Cars script = new Cars();
     public int frame;
+    // Physics steps that each frame holds: 1 at 50 frames a second, 2 at 25, 0 on a frame between
+    // steps above 50
+    public int stepsPerFrame = 1;
 
     public Scene()
     {
@@ -71,16 +74,21 @@ public class Scene
         Call("Start");
     }
 
-    // One frame: the buttons pressed on it, Cars' Update, then one physics step for each car
+    // One frame: the buttons pressed on it, then for each physics step Cars' FixedUpdate and the
+    // step for each car, then Cars' Update
     public void Frame(params string[] buttons)
     {
         Input.buttonsDown.Clear();
         Input.buttonsDown.UnionWith(buttons);
-        Call("Update");
-        foreach (Rigidbody2D car in cars)
+        for (int step = 0; step < stepsPerFrame; step++)
         {
-            car.Step();
+            Call("FixedUpdate");
+            foreach (Rigidbody2D car in cars)
+            {
+                car.Step();
+            }
         }
+        Call("Update");
         frame++;
     }
 
@@ -91,7 +99,7 @@ public class Scene
         return (Rigidbody2D)field.GetValue(script);
     }
 
-    // Start and Update are private: the engine calls them by name
+    // Start, FixedUpdate and Update are private: the engine calls them by name
     private void Call(string method)
     {
         typeof(Cars).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(script, null);

@@ -42,12 +42,8 @@ public class Cars : MonoBehaviour
         p3Text.transform.position = Camera.main.WorldToScreenPoint(player3.transform.position + Vector3.up);
         p4Text.transform.position = Camera.main.WorldToScreenPoint(player4.transform.position + Vector3.up);
 
-        // Movement runs before this frame's swap buttons are read, so a swap takes effect on the
-        // next frame. The labels above also follow the pre-swap cars for one frame.
-        MovePlayer(player1,"1");
-        MovePlayer(player2,"2");
-        MovePlayer(player3,"3");
-        MovePlayer(player4,"4");
+        // Movement runs in FixedUpdate, which comes before Update in a frame, so a swap takes
+        // effect on the next frame. The labels above also follow the pre-swap cars for one frame.
 
         //Player 1 Always has option to predict any car
         if (Input.GetButtonDown("a1"))
@@ -354,6 +350,15 @@ public class Cars : MonoBehaviour
         
     }
 
+    void FixedUpdate()
+    {
+        // Forces and turning once per physics step, so they do not change with the frame rate
+        MovePlayer(player1,"1");
+        MovePlayer(player2,"2");
+        MovePlayer(player3,"3");
+        MovePlayer(player4,"4");
+    }
+
     /// <summary>
     /// The player string picks the Input Manager axes, e.g. "1" reads "Horizontal1" and
     /// "Vertical1". Those axes must exist.
@@ -375,7 +380,7 @@ public class Cars : MonoBehaviour
         if (direction >= 0f)
         {
             // Turn rate grows with speed, so a stopped car cannot spin in place. At speed 5 the
-            // full steering value is applied each frame, and at 10 it is doubled.
+            // full steering value is applied each physics step, and at 10 it is doubled.
             rb.rotation += steeringInput * steering*(rb.velocity.magnitude / 5.0f);
         }
         else

@@ -126,7 +126,7 @@ namespace UnityEngine
             return Quaternion.AngleAxis(rotation, Vector3.forward) * relativeVector;
         }
 
-        // One physics step, which the engine runs after Update: force to velocity, velocity to position
+        // One physics step, which the engine runs after FixedUpdate: force to velocity, velocity to position
         public void Step()
         {
             velocity = velocity + force * step;

@@ -26,6 +26,23 @@ public class CarsTests
         {
             Assert.Equal(start[other], scene.cars[other].transform.position);
         }
+
+        // At half the frame rate, two physics steps a frame, the car speeds up and turns just as much
+        Scene half = new Scene { stepsPerFrame = 2 };
+        Input.axes["Vertical2"] = 1f;
+        Input.axes["Horizontal2"] = 1f;
+        half.Frame();
+        half.Frame();
+        Scene full = new Scene();
+        Input.axes["Vertical2"] = 1f;
+        Input.axes["Horizontal2"] = 1f;
+        for (int frame = 0; frame < 4; frame++)
+        {
+            full.Frame();
+        }
+        Assert.NotEqual(0f, full.cars[1].rotation);
+        Assert.Equal(full.cars[1].rotation, half.cars[1].rotation);
+        Assert.Equal(full.cars[1].transform.position, half.cars[1].transform.position);
     }
 
     [Fact]
@@ -106,22 +123,23 @@ public class CarsTests
     }
 
     [Fact]
-    public void LabelsStandOneUnitAboveTheirPlayersCarsAsTheFrameStarts()
+    public void LabelsStandOneUnitAboveTheirPlayersCarsAsUpdateRuns()
     {
+        // Update runs after the frame's physics steps, so the labels stand over where the cars are now
         Scene scene = new Scene();
         Input.axes["Vertical1"] = 1f;
         scene.Frame();
-        Vector3[] before = Positions(scene);
         scene.Frame("b1");
+        Vector3[] now = Positions(scene);
         for (int i = 0; i < 4; i++)
         {
-            Assert.Equal(Camera.main.WorldToScreenPoint(before[i] + Vector3.up), scene.labels[i].transform.position);
+            Assert.Equal(Camera.main.WorldToScreenPoint(now[i] + Vector3.up), scene.labels[i].transform.position);
         }
 
         // After the swap, labels 1 and 2 follow the cars their players now drive
-        before = Positions(scene);
         scene.Frame();
-        Assert.Equal(Camera.main.WorldToScreenPoint(before[1] + Vector3.up), scene.labels[0].transform.position);
-        Assert.Equal(Camera.main.WorldToScreenPoint(before[0] + Vector3.up), scene.labels[1].transform.position);
+        now = Positions(scene);
+        Assert.Equal(Camera.main.WorldToScreenPoint(now[1] + Vector3.up), scene.labels[0].transform.position);
+        Assert.Equal(Camera.main.WorldToScreenPoint(now[0] + Vector3.up), scene.labels[1].transform.position);
     }
 }

@@ -29,13 +29,11 @@ public class CarsTests
 
         // At half the frame rate, two physics steps a frame, the car speeds up and turns just as much
         Scene half = new Scene { stepsPerFrame = 2 };
-        Input.axes["Vertical2"] = 1f;
-        Input.axes["Horizontal2"] = 1f;
-        half.Frame();
-        half.Frame();
         Scene full = new Scene();
         Input.axes["Vertical2"] = 1f;
         Input.axes["Horizontal2"] = 1f;
+        half.Frame();
+        half.Frame();
         for (int frame = 0; frame < 4; frame++)
         {
             full.Frame();

@@ -1,4 +1,4 @@
-// The start: does the engine's part for Cars on the stand-in in stubs/. Each line of standard input
+// The example: does the engine's part for Cars on the stand-in in stubs/. Each line of standard input
 // is one frame: "Vertical1=1" sets an axis until a later line changes it, a bare token such as "b1"
 // is that button pressed on that frame only. After each frame it prints one line for each player.
 using System;

@@ -1,5 +1,5 @@
-// Cars' jobs, run through the example's scene and frame as the start joins Cars to the stand-in.
-// Input and Camera.main are static, so the tests stay in this one class, which xunit runs in order.
+// Seating, driving, swapping and labels, run through the example's Scene, which joins Cars to the stand-in.
+// Input and Camera.main are static, so the tests stay in this one class, which xunit runs one test at a time.
 using System;
 using UnityEngine;
 using Xunit;
